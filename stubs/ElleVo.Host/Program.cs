@@ -1,6 +1,7 @@
 // Stand-in for the phone platform (an Android or iOS head): starts the app, prints its screen as
 // text, and passes on taps and the back button, one command a line from standard input.
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using Xamarin.Forms;
@@ -11,6 +12,7 @@ namespace ElleVo
     public class Program
     {
         readonly TextWriter output;
+        readonly Dictionary<WebView, WebViewRenderer> webViews = new Dictionary<WebView, WebViewRenderer>();
 
         public App App { get; }
 
@@ -23,6 +25,11 @@ namespace ElleVo
             DependencyService.Register<ISystemResourcesProvider, SystemResources>();
             // As a phone head's LoadApplication would
             App = new App();
+            ((NavigationPage)App.MainPage).Pushed += (sender, e) =>
+            {
+                foreach (var webView in Views(e.Page).OfType<WebView>())
+                    (webViews[webView] = new WebViewRenderer(webView, Print)).Load();
+            };
             Print();
         }
 
@@ -33,6 +40,10 @@ namespace ElleVo
             {
                 if (!App.MainPage.SendBackButtonPressed())
                     return false;
+            }
+            else if (line.StartsWith("go ") && Views(Shown).OfType<WebView>().FirstOrDefault() is WebView webView)
+            {
+                webViews[webView].Go(line.Substring(3));
             }
             else if (Shown.FindByName(line) is View view)
             {
@@ -48,31 +59,30 @@ namespace ElleVo
             return true;
         }
 
+        static IEnumerable<Element> Views(Element element) =>
+            new[] { element }.Concat(((IElementController)element).LogicalChildren.SelectMany(Views));
+
         void Print()
         {
             output.WriteLine(Shown.GetType().Name);
-            Print(Shown);
-        }
-
-        void Print(Element element)
-        {
-            switch (element)
+            foreach (var element in Views(Shown))
             {
-                case Image image:
-                    output.WriteLine("  " + ((FileImageSource)image.Source).File);
-                    break;
-                case Label label:
-                    output.WriteLine("  " + label.Text);
-                    break;
-                case WebView webView:
-                    output.WriteLine("  " + ((UrlWebViewSource)webView.Source).Url);
-                    break;
-                case ActivityIndicator loader when loader.IsVisible:
-                    output.WriteLine("  ActivityIndicator");
-                    break;
+                switch (element)
+                {
+                    case Image image:
+                        output.WriteLine("  " + ((FileImageSource)image.Source).File);
+                        break;
+                    case Label label:
+                        output.WriteLine("  " + label.Text);
+                        break;
+                    case WebView webView:
+                        output.WriteLine("  " + webViews[webView].Url + (webView.IsEnabled ? "" : " (disabled)"));
+                        break;
+                    case ActivityIndicator loader when loader.IsVisible:
+                        output.WriteLine("  ActivityIndicator");
+                        break;
+                }
             }
-            foreach (var child in ((IElementController)element).LogicalChildren)
-                Print(child);
         }
 
         static void Main()

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.IO;
 using Xamarin.Forms;
 using Xunit;
@@ -51,6 +52,45 @@ namespace ElleVo
             var host = Start();
             host.Command("info");
             Assert.True(host.Command("back"));
+            Assert.IsType<MainPage>(host.Shown);
+        }
+
+        [Fact]
+        public void SpinnerShowsAndWebViewIsDisabledOnlyWhileAPageLoads()
+        {
+            var output = new StringWriter();
+            new Program(output).Command("order");
+            var screens = output.ToString().Split("LinkPage");
+            Assert.Contains("menu.asp?id_r=1734 (disabled)", screens[1]);
+            Assert.Contains("ActivityIndicator", screens[1]);
+            Assert.DoesNotContain("(disabled)", screens[2]);
+            Assert.DoesNotContain("ActivityIndicator", screens[2]);
+        }
+
+        [Fact]
+        public void ReloadButtonLoadsTheSameUrlAgain()
+        {
+            var host = Start();
+            host.Command("order");
+            var loaded = new List<string>();
+            host.Shown.FindByName<WebView>("WebView").Navigated += (sender, e) => loaded.Add(e.Url);
+            host.Command("ReloadButton");
+            Assert.Equal(new[] { "https://ordering.example/menu.asp?id_r=1734" }, loaded);
+        }
+
+        [Fact]
+        public void BackStepsBackThroughTheSiteThenReturnsToMainPage()
+        {
+            var host = Start();
+            host.Command("order");
+            var page = host.Shown;
+            var loaded = new List<string>();
+            page.FindByName<WebView>("WebView").Navigated += (sender, e) => loaded.Add(e.Url);
+            host.Command("go https://ordering.example/cart.asp");
+            host.Command("back");
+            Assert.Same(page, host.Shown);
+            Assert.Equal("https://ordering.example/menu.asp?id_r=1734", loaded[loaded.Count - 1]);
+            host.Command("back");
             Assert.IsType<MainPage>(host.Shown);
         }
     }
